@@ -215,7 +215,7 @@ namespace TaiWuMove
         {
             StreamReader streamReader = File.OpenText(fileName);
             string pString = streamReader.ReadToEnd();
-            pString = this.RijndaelDecrypt(pString, "");
+            pString = this.RijndaelDecrypt(pString, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
             streamReader.Close();
             Object obj = this.DeserializeObject(pString, pType);
             return obj;

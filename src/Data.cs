@@ -1007,7 +1007,7 @@ namespace TaiWuMove
             {
                 StreamReader sr = File.OpenText(fileName);
                 string _text = sr.ReadToEnd();
-                _text = RijndaelDecrypt(_text, "");
+                _text = RijndaelDecrypt(_text, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
                 sr.Close();
 
 
