@@ -159,7 +159,7 @@ namespace TaiWuMove
                 {
                     int b = Int32.Parse(c.Name.Replace("map", ""));
                     building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][0] = Int32.Parse(c.Tag.ToString());
-                    if (c.Tag.ToString() == "0")
+                    if (c.Tag.ToString() == "0" || !c.Text.Contains("\r\nLv:"))
                         building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][1] = 0;
                     else
                         building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][1] = Int32.Parse(c.Text.Replace(homeBuildingsDate[(int)c.Tag][0] + "\r\nLv:", ""));
