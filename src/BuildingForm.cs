@@ -91,7 +91,7 @@ namespace TaiWuMove
                         {
                             b.Text = c.Text;
                             b.Tag = c.Tag;
-                            tip ="等级：" + b.Text.Replace(homeBuildingsDate[(int)b.Tag][0]+"\r\nLv:","") + "。";
+                            tip = b.Text.Contains("\r\nLv:") ? "等级：" + b.Text.Replace(homeBuildingsDate[(int)b.Tag][0]+"\r\nLv:","") + "。" : "";
                             m_ToolTip.SetToolTip(b, tip+homeBuildingsDate[(int)b.Tag][99].ToString());
                             tableBuilgingList.Controls.Remove(c);
                             movingId = "-";
@@ -215,8 +215,8 @@ namespace TaiWuMove
         {
             StreamReader streamReader = File.OpenText(fileName);
             string pString = streamReader.ReadToEnd();
-            pString = this.RijndaelDecrypt(pString, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
             streamReader.Close();
+            pString = this.RijndaelDecrypt(pString, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
             Object obj = this.DeserializeObject(pString, pType);
             return obj;
         }
@@ -278,7 +278,7 @@ namespace TaiWuMove
         private void GetData(String dateName,Dictionary<int,Dictionary<int,String>> dateList,int passDateIndex=-1)
         {
             dateList.Clear();
-            string text = File.OpenText(dateName + ".txt").ReadToEnd();
+            string text = File.ReadAllText(dateName + ".txt");
             string[] array = text.Replace("\r", "").Split("\n"[0]);
             string[] array2 = array[0].Split(',');
             for (int i = 0; i < array.Length; i++)

@@ -1007,8 +1007,8 @@ namespace TaiWuMove
             {
                 StreamReader sr = File.OpenText(fileName);
                 string _text = sr.ReadToEnd();
-                _text = RijndaelDecrypt(_text, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
                 sr.Close();
+                _text = RijndaelDecrypt(_text, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
 
 
                 return _text;
