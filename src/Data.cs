@@ -88,8 +88,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, List<int>>> dictData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
                 int count = br.ReadInt32();
                 dictData = new Dictionary<int, Dictionary<int, List<int>>>();
                 for (int i = 0; i < count; i++)
@@ -128,8 +128,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, List<int>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, List<int>>();
@@ -161,8 +161,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, string> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, string>();
@@ -195,8 +195,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, int> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, int>();
@@ -229,8 +229,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, int[]> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, int[]>();
@@ -267,8 +267,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out SortedDictionary<int, int[]> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new SortedDictionary<int, int[]>();
@@ -304,8 +304,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out SortedDictionary<int, List<int>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new SortedDictionary<int, List<int>>();
@@ -341,8 +341,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, int[]>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, int[]>>();
@@ -377,8 +377,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, SortedDictionary<int, int[]>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, SortedDictionary<int, int[]>>();
@@ -413,8 +413,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, string>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, string>>();
@@ -453,8 +453,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, int>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, int>>();
@@ -491,8 +491,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, List<int[]>>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, List<int[]>>>();
@@ -528,8 +528,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, Dictionary<int, int>>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, Dictionary<int, int>>>();
@@ -566,8 +566,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, Dictionary<int, List<int>>>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, Dictionary<int, List<int>>>>();
@@ -603,8 +603,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, Dictionary<int, List<int[]>>>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, Dictionary<int, List<int[]>>>>();
@@ -641,8 +641,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, Dictionary<int, List<string[]>>>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, Dictionary<int, List<string[]>>>>();
@@ -679,8 +679,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, List<string[]>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, List<string[]>>();
@@ -716,8 +716,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, Dictionary<int, List<string[]>>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, Dictionary<int, List<string[]>>>();
@@ -752,8 +752,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out Dictionary<int, List<int[]>> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new Dictionary<int, List<int[]>>();
@@ -789,8 +789,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out List<int[]> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new List<int[]>();
@@ -830,8 +830,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out List<string[]> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new List<string[]>();
@@ -887,8 +887,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out int[] listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new int[count];
@@ -902,8 +902,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out List<int> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new List<int>();
@@ -937,8 +937,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out List<string> listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new List<string>();
@@ -975,8 +975,8 @@ namespace TaiWuMove
             public static void Load(BinaryReader br, out string[] listData)
             {
                 uint Magic = br.ReadUInt32();
-                ushort ver = br.ReadUInt16();
                 ushort token = br.ReadUInt16();
+                ushort ver = br.ReadUInt16();
 
                 int count = br.ReadInt32();
                 listData = new string[count];
@@ -986,32 +986,32 @@ namespace TaiWuMove
                 }
             }
 
-            public static void Load(BinaryReader br, out int listData)
+            public static void Load(BinaryReader br, out int value)
             {
-                listData = br.ReadInt32();
+                value = br.ReadInt32();
             }
-            public static void Load(BinaryReader br, out string listData)
+            public static void Load(BinaryReader br, out string value)
             {
-                listData = br.ReadString();
+                value = br.ReadString();
             }
-            public static void Load(BinaryReader br, out ushort listData)
+            public static void Load(BinaryReader br, out ushort value)
             {
-                listData = br.ReadUInt16();
+                value = br.ReadUInt16();
             }
-            public static void Load(BinaryReader br, out bool listData)
+            public static void Load(BinaryReader br, out bool value)
             {
-                listData = br.ReadBoolean();
+                value = br.ReadBoolean();
             }
 
             public static string _oldGetData(string fileName)
             {
                 StreamReader sr = File.OpenText(fileName);
-                string _text = sr.ReadToEnd();
+                string text = sr.ReadToEnd();
                 sr.Close();
-                _text = RijndaelDecrypt(_text, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
+                text = RijndaelDecrypt(text, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
 
 
-                return _text;
+                return text;
             }
             public static void _oldSetData(string fileName, object pObject)
             {
