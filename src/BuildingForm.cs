@@ -233,26 +233,26 @@ namespace TaiWuMove
         //解密
         private String RijndaelDecrypt(string pString, string pKey)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(pKey);
-            byte[] array = Convert.FromBase64String(pString);
+            byte[] keyArray = Encoding.UTF8.GetBytes(pKey);
+            byte[] toDecryptArray = Convert.FromBase64String(pString);
             RijndaelManaged rijndaelManaged = new RijndaelManaged();
-            rijndaelManaged.Key = bytes;
+            rijndaelManaged.Key = keyArray;
             rijndaelManaged.Mode = CipherMode.ECB;
             rijndaelManaged.Padding = PaddingMode.PKCS7;
-            byte[] bytes2 = rijndaelManaged.CreateDecryptor().TransformFinalBlock(array, 0, array.Length);
-            return Encoding.UTF8.GetString(bytes2);
+            byte[] resultArray = rijndaelManaged.CreateDecryptor().TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
+            return Encoding.UTF8.GetString(resultArray);
         }
         //加密
         private String RijndaelEncrypt(string pString, string pKey)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(pKey);
-            byte[] bytes2 = Encoding.UTF8.GetBytes(pString);
+            byte[] keyArray = Encoding.UTF8.GetBytes(pKey);
+            byte[] toEncryptArray = Encoding.UTF8.GetBytes(pString);
             RijndaelManaged rijndaelManaged = new RijndaelManaged();
-            rijndaelManaged.Key = bytes;
+            rijndaelManaged.Key = keyArray;
             rijndaelManaged.Mode = CipherMode.ECB;
             rijndaelManaged.Padding = PaddingMode.PKCS7;
-            byte[] bytes3 = rijndaelManaged.CreateEncryptor().TransformFinalBlock(bytes2, 0, bytes2.Length);
-            return Convert.ToBase64String(bytes3, 0, bytes3.Length);
+            byte[] resultArray = rijndaelManaged.CreateEncryptor().TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+            return Convert.ToBase64String(resultArray, 0, resultArray.Length);
         }
 
 
@@ -279,22 +279,22 @@ namespace TaiWuMove
         {
             dateList.Clear();
             string text = File.ReadAllText(dateName + ".txt");
-            string[] array = text.Replace("\r", "").Split("\n"[0]);
-            string[] array2 = array[0].Split(',');
-            for (int i = 0; i < array.Length; i++)
+            string[] lines = text.Replace("\r", "").Split('\n');
+            string[] dateIndexes = lines[0].Split(',');
+            for (int i = 0; i < lines.Length; i++)
             {
-                string[] array3 = array[i].Split(',');
-                if (array3[0] != "#" && array3[0] != "")
+                string[] cells = lines[i].Split(',');
+                if (cells[0] != "#" && cells[0] != "")
                 {
-                    Dictionary<int, String> dictionary = new Dictionary<int, String>();
-                    for (int j = 0; j < array2.Length; j++)
+                    Dictionary<int, String> row = new Dictionary<int, String>();
+                    for (int j = 0; j < dateIndexes.Length; j++)
                     {
-                        if (array2[j] != "#" && array2[j] != "" && Int32.Parse(array2[j]) != passDateIndex)
+                        if (dateIndexes[j] != "#" && dateIndexes[j] != "" && Int32.Parse(dateIndexes[j]) != passDateIndex)
                         {
-                            dictionary.Add(Int32.Parse(array2[j]), array3[j]);
+                            row.Add(Int32.Parse(dateIndexes[j]), cells[j]);
                         }
                     }
-                    dateList.Add(Int32.Parse(array3[0]), dictionary);
+                    dateList.Add(Int32.Parse(cells[0]), row);
                 }
             }
         }
