@@ -47,18 +47,18 @@ namespace TaiWuMove
                 if (level != 0)
                 {
                     tip = "等级："+level+"。";
-                    button.Text = homeBuildingsDate[type][0].ToString() + "\r\nLv:" + level.ToString();
+                    button.Text = homeBuildingsDate[type][0] + "\r\nLv:" + level.ToString();
                 }
                 else
                 {
                     tip = "";
-                    button.Text = homeBuildingsDate[type][0].ToString();
+                    button.Text = homeBuildingsDate[type][0];
                 }
                 button.Name = "map" + homeIndex;
                 button.Tag = type;
                 button.Height = 35;
                 button.Width = 65;
-                m_ToolTip.SetToolTip(button, tip+homeBuildingsDate[type][99].ToString());
+                m_ToolTip.SetToolTip(button, tip+homeBuildingsDate[type][99]);
                 buildingPanel.Controls.Add(button);
                 button.Click += new EventHandler(button_Click);
             }
@@ -79,7 +79,7 @@ namespace TaiWuMove
                 newButton.Click += new EventHandler(list_button_click);
                 b.Tag = 0;
                 b.Text = "空地";
-                m_ToolTip.SetToolTip(b, homeBuildingsDate[0][99].ToString());
+                m_ToolTip.SetToolTip(b, homeBuildingsDate[0][99]);
             }
             else if (movingId!="-")
             {
@@ -92,7 +92,7 @@ namespace TaiWuMove
                             b.Text = c.Text;
                             b.Tag = c.Tag;
                             tip = b.Text.Contains("\r\nLv:") ? "等级：" + b.Text.Replace(homeBuildingsDate[(int)b.Tag][0]+"\r\nLv:","") + "。" : "";
-                            m_ToolTip.SetToolTip(b, tip+homeBuildingsDate[(int)b.Tag][99].ToString());
+                            m_ToolTip.SetToolTip(b, tip+homeBuildingsDate[(int)b.Tag][99]);
                             tableBuilgingList.Controls.Remove(c);
                             movingId = "-";
                         }
@@ -125,7 +125,7 @@ namespace TaiWuMove
                     newButton.Click += new EventHandler(list_button_click);
                     c[0].Tag = 0;
                     c[0].Text = "空地";
-                    m_ToolTip.SetToolTip(c[0], homeBuildingsDate[0][99].ToString());
+                    m_ToolTip.SetToolTip(c[0], homeBuildingsDate[0][99]);
                 }
             }
         }
@@ -202,8 +202,7 @@ namespace TaiWuMove
         //获取文件到数据集
         public Object GetData(string fileName, Type pType)
         {
-            Object obj = this._oldGetData(fileName, pType);
-            return obj;
+            return this._oldGetData(fileName, pType);
         }
         //保存数据集到文件
         private void SetData(string fileName, Object pObject)
@@ -217,8 +216,7 @@ namespace TaiWuMove
             string pString = streamReader.ReadToEnd();
             streamReader.Close();
             pString = this.RijndaelDecrypt(pString, "xxxxxxxxxxxxxxxxxxxxxxxxxxxxxxxx");
-            Object obj = this.DeserializeObject(pString, pType);
-            return obj;
+            return this.DeserializeObject(pString, pType);
         }
         //保存数据集到文件老方法
         private void _oldSetData(string fileName, Object pObject)
@@ -265,10 +263,10 @@ namespace TaiWuMove
             {
                 foreach (int blockId in world._newWorldDate[areaId].Keys)
                 {
-                    if (world._newWorldDate[areaId][blockId].Keys.Contains(98) && world._newWorldDate[areaId][blockId][98].ToString()== "太吾村")
+                    if (world._newWorldDate[areaId][blockId].Keys.Contains(98) && world._newWorldDate[areaId][blockId][98]== "太吾村")
                     {
                         idList.Add(areaId.ToString());
-                        idList.Add(world._newWorldDate[areaId][blockId][90].ToString());
+                        idList.Add(world._newWorldDate[areaId][blockId][90]);
                     }
                 }
             }
@@ -301,8 +299,7 @@ namespace TaiWuMove
         //序列化
         private string SerializeObject(Object pObject)
         {
-            string pString = JsonConvert.SerializeObject(pObject);
-            return pString;
+            return JsonConvert.SerializeObject(pObject);
         }
         //反序列化
         private Object DeserializeObject(string pString, Type pType)
