@@ -28,7 +28,7 @@ namespace TaiWuMove
             saveBuildingPath = saveFilePath + "TW_Save_Date_2.tw";
         }
 
-        private Dictionary<int, Dictionary<int, String>> homeBuildingsDate = new Dictionary<int, Dictionary<int, String>>();
+        private Dictionary<int, Dictionary<int, String>> buildingDate = new Dictionary<int, Dictionary<int, String>>();
         //2021加载建筑相关
         private void BuildingForm_Load(object sender, EventArgs e)
         {
@@ -37,7 +37,7 @@ namespace TaiWuMove
 
             building = LoadHomeData(saveBuildingPath);
 
-            GetData("Building", homeBuildingsDate,-1);
+            GetData("Building", buildingDate,-1);
             
             foreach (int homeIndex in building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])].Keys)
             {
@@ -47,18 +47,18 @@ namespace TaiWuMove
                 if (level != 0)
                 {
                     tip = "等级："+level+"。";
-                    button.Text = homeBuildingsDate[type][0] + "\r\nLv:" + level.ToString();
+                    button.Text = buildingDate[type][0] + "\r\nLv:" + level.ToString();
                 }
                 else
                 {
                     tip = "";
-                    button.Text = homeBuildingsDate[type][0];
+                    button.Text = buildingDate[type][0];
                 }
                 button.Name = "map" + homeIndex;
                 button.Tag = type;
                 button.Height = 35;
                 button.Width = 65;
-                m_ToolTip.SetToolTip(button, tip+homeBuildingsDate[type][99]);
+                m_ToolTip.SetToolTip(button, tip+buildingDate[type][99]);
                 buildingPanel.Controls.Add(button);
                 button.Click += new EventHandler(button_Click);
             }
@@ -79,7 +79,7 @@ namespace TaiWuMove
                 newButton.Click += new EventHandler(list_button_click);
                 b.Tag = 0;
                 b.Text = "空地";
-                m_ToolTip.SetToolTip(b, homeBuildingsDate[0][99]);
+                m_ToolTip.SetToolTip(b, buildingDate[0][99]);
             }
             else if (movingId!="-")
             {
@@ -91,8 +91,8 @@ namespace TaiWuMove
                         {
                             b.Text = c.Text;
                             b.Tag = c.Tag;
-                            tip = b.Text.Contains("\r\nLv:") ? "等级：" + b.Text.Replace(homeBuildingsDate[(int)b.Tag][0]+"\r\nLv:","") + "。" : "";
-                            m_ToolTip.SetToolTip(b, tip+homeBuildingsDate[(int)b.Tag][99]);
+                            tip = b.Text.Contains("\r\nLv:") ? "等级：" + b.Text.Replace(buildingDate[(int)b.Tag][0]+"\r\nLv:","") + "。" : "";
+                            m_ToolTip.SetToolTip(b, tip+buildingDate[(int)b.Tag][99]);
                             tableBuilgingList.Controls.Remove(c);
                             movingId = "-";
                         }
@@ -125,7 +125,7 @@ namespace TaiWuMove
                     newButton.Click += new EventHandler(list_button_click);
                     c[0].Tag = 0;
                     c[0].Text = "空地";
-                    m_ToolTip.SetToolTip(c[0], homeBuildingsDate[0][99]);
+                    m_ToolTip.SetToolTip(c[0], buildingDate[0][99]);
                 }
             }
         }
@@ -157,19 +157,19 @@ namespace TaiWuMove
             {
                 if (c is Button)
                 {
-                    int b = Int32.Parse(c.Name.Replace("map", ""));
-                    building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][0] = Int32.Parse(c.Tag.ToString());
+                    int homeIndex = Int32.Parse(c.Name.Replace("map", ""));
+                    building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][homeIndex][0] = Int32.Parse(c.Tag.ToString());
                     if (c.Tag.ToString() == "0" || !c.Text.Contains("\r\nLv:"))
-                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][1] = 0;
+                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][homeIndex][1] = 0;
                     else
-                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][1] = Int32.Parse(c.Text.Replace(homeBuildingsDate[(int)c.Tag][0] + "\r\nLv:", ""));
+                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][homeIndex][1] = Int32.Parse(c.Text.Replace(buildingDate[(int)c.Tag][0] + "\r\nLv:", ""));
 
                     if (Int32.Parse(c.Tag.ToString()) >= 1002 && Int32.Parse(c.Tag.ToString()) <= 3611)
-                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][2] = 1;
+                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][homeIndex][2] = 1;
                     else if (Int32.Parse(c.Tag.ToString()) == 1001)
-                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][2] = 2;
+                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][homeIndex][2] = 2;
                     else
-                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][b][2] = 0;
+                        building._homeBuildingsDate[Int32.Parse(tw[0])][Int32.Parse(tw[1])][homeIndex][2] = 0;
                 }
             }
             //写回存档
@@ -181,8 +181,8 @@ namespace TaiWuMove
         private void button3_Click(object sender, EventArgs e)
         {
             this.Hide();
-            SaveFileForm a = new SaveFileForm();
-            a.ShowDialog();
+            SaveFileForm saveFileForm = new SaveFileForm();
+            saveFileForm.ShowDialog();
             this.Close();
         }
 

@@ -20,8 +20,8 @@ namespace TaiWuMove
             if (!folder.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 folder += Path.DirectorySeparatorChar;
             this.Hide();
-            BuildingForm a = new BuildingForm(folder);
-            a.ShowDialog();
+            BuildingForm buildingForm = new BuildingForm(folder);
+            buildingForm.ShowDialog();
             this.Close();
         }
 
